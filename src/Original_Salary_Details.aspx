@@ -399,6 +399,7 @@
         </ContentTemplate>
         <Triggers>
             <asp:PostBackTrigger ControlID="btnexcel" />
+            <asp:PostBackTrigger ControlID="btnexcel1" />
             <asp:PostBackTrigger ControlID="btngenerate" />
             <asp:PostBackTrigger ControlID="lnk_btn_print" />
         </Triggers>
