@@ -23,11 +23,11 @@ src/Scripts/Chart.min.js:
 	cp build/node_modules/chart.js/dist/Chart.min.js $@
 
 start: deps src/bin/Npgsql.dll src/bin/FarPoint.Web.Spread.dll src/bin/AjaxControlToolkit.dll src/Scripts/Chart.min.js
+	-pkill -f 'fastcgi-mono-server[4]'; nginx -p $(CURDIR)/ -c nginx.conf -s stop 2>/dev/null; sleep 1
 	service postgresql start
 	su postgres -c "psql -qc \"alter role postgres password 'postgres'\""
 	$(PSQL) -c 'drop database if exists salary' -c 'create database salary'
 	$(PSQL) -d salary -f db/schema.sql -f db/sample.sql
-	-pkill -f 'fastcgi-mono-server[4]'; nginx -p $(CURDIR)/ -c nginx.conf -s stop 2>/dev/null; sleep 1
 	setsid fastcgi-mono-server4 /applications=/:$(CURDIR)/src /socket=tcp:127.0.0.1:9000 >/tmp/salary-fastcgi.log 2>&1 </dev/null &
 	nginx -p $(CURDIR)/ -c nginx.conf
 	for i in $$(seq 90); do curl -sf -o /dev/null $(URL) && break; sleep 2; done
