@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeFile="PrintMaster.ascx.cs" Inherits="Usercontrols_PrintMaster" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeFile="PrintMaster.ascx.cs" Inherits="Usercontrols_PrintMaster" EnableViewState="false" %>
 <style>
     @media print { body * { visibility: hidden; } .printview, .printview * { visibility: visible; } .printview { position: absolute; left: 0; top: 0; } }
 </style>

@@ -1,5 +1,5 @@
 // Stand-in for the FarPoint.Web.Spread grid control, a commercial library that no registry serves.
-// Only the members the page uses: the sheets render as HTML tables and are kept in view state, checkbox
+// Only the members the page uses: the first sheet renders as an HTML table, the sheets are kept in view state, checkbox
 // cells post their state back as the cell's Value, and SaveExcel writes an Excel 2003 XML workbook.
 using System;
 using System.Collections.Generic;
