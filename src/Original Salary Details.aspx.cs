@@ -288,29 +288,36 @@ public partial class Original_Salary_Details : System.Web.UI.Page
         }
         errmsg.Text = check();
         if (errmsg.Text != "") return;
-        if (!rbconsolidate.Checked) certificates(load(range()).Where(p => keys.Contains(p.Staff["staff_code"])));
+        if (!rbconsolidate.Checked) certificates(keys);
         else if (report(FpSalaryReport, keys.Cast<int>().ToArray(), false))
             lblexcel.Visible = txtexcel.Visible = btnexcel.Visible = btnprintmaster.Visible = true;
     }
 
-    // the download SalaryCertificate.html: a page per staff, with a row (Format 1) or a column (Format 2) per month
-    void certificates(IEnumerable<Pay> pays)
+    // the download SalaryCertificate.html: a page per ticked staff, with a row (Format 1) or a column (Format 2) per month
+    void certificates(List<object> staffCodes)
     {
+        int[] months = range();
+        string period = "Period: " + name(months.First()) + " to " + name(months.Last());
         List<string> cols = money();
         string[] headers = new[] { "Month" }.Concat(cols.Where(show)).ToArray();
-        string[] setting = settings();
+        string[] setting = settings(), end = { setting[1], "Date: " + DateTime.Now.ToString("dd/MM/yyyy"), setting[0] };
         var html = new StringBuilder("<html><body>");
-        foreach (var g in pays.GroupBy(p => p.Staff["staff_code"]))
+        foreach (var g in load(months).Where(p => staffCodes.Contains(p.Staff["staff_code"])).GroupBy(p => p.Staff["staff_code"]))
         {
-            var rows = g.Select(p => sum(new[] { p }, cols)).Concat(new[] { sum(g, cols) }).ToList();
-            for (int i = 0; i < rows.Count; i++) rows[i]["Month"] = i < rows.Count - 1 ? name(g.ElementAt(i).Month) : "Total";
+            var rows = new List<Dictionary<string, object>>();
+            foreach (Pay p in g)
+            {
+                rows.Add(sum(new[] { p }, cols));
+                rows.Last()["Month"] = name(p.Month);
+            }
+            rows.Add(sum(g, cols));
+            rows.Last()["Month"] = "Total";
             var table = new[] { headers }.Concat(rows.Select(row => headers.Select(h => text(row[h])).ToArray())).ToList();
             if (ddlformatewise.SelectedValue == "1") table = Enumerable.Range(0, headers.Length).Select(i => table.Select(t => t[i]).ToArray()).ToList();
             DataRow s = g.First().Staff;
-            string[] staff = { "Staff Code: " + s[0], "Staff Name: " + s[1], "Designation: " + s[3], "Department: " + s[2], "Period: " + name(range().First()) + " to " + name(range().Last()) };
+            string[] staff = { "Staff Code: " + s[0], "Staff Name: " + s[1], "Designation: " + s[3], "Department: " + s[2], period };
             html.Append("<div style=\"page-break-after: always\"><h2>Salary Certificate</h2><p>" + string.Join("<br />", staff.Select(Server.HtmlEncode)) + "</p><table border=\"1\">");
             foreach (string[] t in table) html.Append("<tr><td>" + string.Join("</td><td>", t.Select(Server.HtmlEncode)) + "</td></tr>");
-            string[] end = { setting[1], "Date: " + DateTime.Now.ToString("dd/MM/yyyy"), setting[0] };
             html.Append("</table><p>" + string.Join("</p><p>", end.Select(Server.HtmlEncode)) + "</p></div>");
         }
         download("SalaryCertificate.html", "text/html");
