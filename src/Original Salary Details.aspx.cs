@@ -9,7 +9,7 @@ using FarPoint.Web.Spread;
 
 public partial class Original_Salary_Details : System.Web.UI.Page
 {
-    DAccess d2 = new DAccess();
+    DAccess dataAccess = new DAccess();
     Dictionary<string, string> mapping;
     static readonly string[] orders = { "dp.dept_name", "dp.priority, dg.priority", "s.print_priority1", "s.print_priority2", "s.account_no", "s.priority" };
     static readonly string[] staffColumns = { "Staff Code", "Staff Name", "Department", "Designation", "Category" };
@@ -46,12 +46,12 @@ public partial class Original_Salary_Details : System.Web.UI.Page
     void years(DropDownList ddl, int from)
     {
         ddl.Items.Clear();
-        foreach (DataRow r in d2.select("select distinct pay_year from monthly_pay where pay_year >= @p0 order by pay_year", from).Rows) ddl.Items.Add(r[0].ToString());
+        foreach (DataRow r in dataAccess.select("select distinct pay_year from monthly_pay where pay_year >= @p0 order by pay_year", from).Rows) ddl.Items.Add(r[0].ToString());
     }
 
     void bind(CheckBox all, CheckBoxList ls, TextBox txt, Label lbl, string sql)
     {
-        foreach (DataRow r in d2.select(sql).Rows) ls.Items.Add(new ListItem(r[0].ToString(), r[1].ToString()));
+        foreach (DataRow r in dataAccess.select(sql).Rows) ls.Items.Add(new ListItem(r[0].ToString(), r[1].ToString()));
         all.Checked = true;
         pick(all, ls, txt, lbl, true);
     }
@@ -129,7 +129,7 @@ public partial class Original_Salary_Details : System.Web.UI.Page
     string column(string head)
     {
         if (mapping == null)
-            mapping = d2.select("select head_name, coalesce(mapping, head_name) from salary_head").Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => r[1].ToString());
+            mapping = dataAccess.select("select head_name, coalesce(mapping, head_name) from salary_head").Rows.Cast<DataRow>().ToDictionary(r => r[0].ToString(), r => r[1].ToString());
         return rdmappingbased.Checked ? mapping[head] : head;
     }
 
@@ -155,7 +155,7 @@ public partial class Original_Salary_Details : System.Web.UI.Page
     {
         string[] allowances = ticked(chklsallowance);
         var pays = new Dictionary<string, Pay>();
-        foreach (DataRow r in d2.select("select s.staff_code, s.staff_name, dp.dept_name, dg.desig_name, c.category_name, p.pay_year * 12 + p.pay_month - 1 as m,"
+        foreach (DataRow r in dataAccess.select("select s.staff_code, s.staff_name, dp.dept_name, dg.desig_name, c.category_name, p.pay_year * 12 + p.pay_month - 1 as m,"
             + " p.basic_pay, p.grade_pay, p.pay_band, p.lop, h.head_name, h.amount from monthly_pay p join staff s on s.staff_code = p.staff_code"
             + " join department dp on dp.dept_code = s.dept_code join designation dg on dg.desig_code = s.desig_code join category c on c.category_code = s.category_code"
             + " left join monthly_pay_head h on h.staff_code = p.staff_code and h.pay_year = p.pay_year and h.pay_month = p.pay_month and h.head_name = any(@p4)"
@@ -334,7 +334,7 @@ public partial class Original_Salary_Details : System.Web.UI.Page
 
     string[] settings()
     {
-        DataTable dt = d2.select("select footer_name, certificate_content from print_setting");
+        DataTable dt = dataAccess.select("select footer_name, certificate_content from print_setting");
         return dt.Rows.Count == 0 ? new[] { "", "" } : new[] { dt.Rows[0][0].ToString(), dt.Rows[0][1].ToString() };
     }
 
@@ -349,8 +349,8 @@ public partial class Original_Salary_Details : System.Web.UI.Page
     protected void btnsavePrint_Click(object sender, EventArgs e)
     {
         string footer = txt_print.Text.Trim(), content = txt_certificate.Text.Trim();
-        if (d2.update("update print_setting set footer_name = @p0, certificate_content = @p1", footer, content) == 0)
-            d2.update("insert into print_setting values (@p0, @p1)", footer, content);
+        if (dataAccess.update("update print_setting set footer_name = @p0, certificate_content = @p1", footer, content) == 0)
+            dataAccess.update("insert into print_setting values (@p0, @p1)", footer, content);
         printpopup.Visible = false;
         img_div1.Visible = true;
         lblsavealert.Text = "Saved Successfully";
