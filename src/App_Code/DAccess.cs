@@ -5,7 +5,7 @@ using Npgsql;
 // Runs SQL on the database named by the "hr" connection string; values are passed as @p0, @p1, ...
 public class DAccess
 {
-    string connect = ConfigurationManager.ConnectionStrings["hr"].ConnectionString;
+    string connectionString = ConfigurationManager.ConnectionStrings["hr"].ConnectionString;
 
     NpgsqlCommand Command(NpgsqlConnection connection, string sql, object[] values)
     {
@@ -16,7 +16,7 @@ public class DAccess
 
     public DataTable select(string sql, params object[] values)
     {
-        using (var connection = new NpgsqlConnection(connect))
+        using (var connection = new NpgsqlConnection(connectionString))
         {
             var table = new DataTable();
             new NpgsqlDataAdapter(Command(connection, sql, values)).Fill(table);
@@ -26,7 +26,7 @@ public class DAccess
 
     public int update(string sql, params object[] values)
     {
-        using (var connection = new NpgsqlConnection(connect))
+        using (var connection = new NpgsqlConnection(connectionString))
         {
             connection.Open();
             return Command(connection, sql, values).ExecuteNonQuery();
