@@ -315,7 +315,7 @@ public partial class Original_Salary_Details : System.Web.UI.Page
             var table = new[] { headers }.Concat(rows.Select(row => headers.Select(h => text(row[h])).ToArray())).ToList();
             if (ddlformatewise.SelectedValue == "1") table = Enumerable.Range(0, headers.Length).Select(i => table.Select(t => t[i]).ToArray()).ToList();
             DataRow s = g.First().Staff;
-            string[] staff = { "Staff Code: " + s[0], "Staff Name: " + s[1], "Designation: " + s[3], "Department: " + s[2], period };
+            string[] staff = { "Staff Code: " + s["staff_code"], "Staff Name: " + s["staff_name"], "Designation: " + s["desig_name"], "Department: " + s["dept_name"], period };
             html.Append("<div style=\"page-break-after: always\"><h2>Salary Certificate</h2><p>" + string.Join("<br />", staff.Select(Server.HtmlEncode)) + "</p><table border=\"1\">");
             foreach (string[] t in table) html.Append("<tr><td>" + string.Join("</td><td>", t.Select(Server.HtmlEncode)) + "</td></tr>");
             html.Append("</table><p>" + string.Join("</p><p>", end.Select(Server.HtmlEncode)) + "</p></div>");
